@@ -1,0 +1,11 @@
+using Common.AudioController;
+using UnityEngine;
+
+/// <summary>
+/// Holds the checkpoint's Animator.
+/// </summary>
+public class Checkpoint : MonoBehaviour
+{
+    [SerializeField]
+    private Animator thisAnimator;
+}

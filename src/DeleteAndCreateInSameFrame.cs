@@ -1,0 +1,10 @@
+using PathologicalGames;
+using UnityEngine;
+
+/// <summary>
+/// Holds a pool reference only.
+/// </summary>
+public class DeleteAndCreateInSameFrame : MonoBehaviour
+{
+    public SpawnPool poolPrefab;
+}

@@ -1,0 +1,8 @@
+using EnhancedUI.EnhancedScroller;
+
+/// <summary>
+/// Holds no members.
+/// </summary>
+public class DynamicBuyItemListData
+{
+}

@@ -1,0 +1,7 @@
+using UnityEngine;
+using DarkTonic.MasterAudio;
+
+public class MA_EnemyOne : MonoBehaviour {
+	public GameObject ExplosionParticlePrefab;
+#pragma warning restore 0219
+}

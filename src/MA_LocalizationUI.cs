@@ -1,0 +1,6 @@
+using UnityEngine;
+using DarkTonic.MasterAudio;
+
+public class MA_LocalizationUI : MonoBehaviour {
+#pragma warning restore 0219
+}

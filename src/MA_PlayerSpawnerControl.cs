@@ -1,0 +1,7 @@
+using UnityEngine;
+using DarkTonic.MasterAudio;
+
+public class MA_PlayerSpawnerControl : MonoBehaviour {
+	public GameObject Player;
+#pragma warning restore 0219
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace SRDebugger
+{
+public class SRDebug
+{
+}
+}

@@ -1,0 +1,8 @@
+using Debug = UnityEngine.Debug;
+
+namespace SRDebugger.Util
+{
+public class SRDebugUtil
+{
+}
+}

@@ -1,0 +1,8 @@
+using SRF;
+
+namespace SRDebugger.Util
+{
+public class SRFileUtil
+{
+}
+}

@@ -1,0 +1,8 @@
+using UnityEngine;
+
+namespace SRF
+{
+public class SRMath
+{
+}
+}

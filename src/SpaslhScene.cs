@@ -1,0 +1,19 @@
+using UnityEngine;
+using UnityEngine.SceneManagement;
+
+/// <summary>
+/// Scene index equals the saved level, capped at build index 28.
+/// </summary>
+public class SpaslhScene : MonoBehaviour {
+
+	// Use this for initialization
+	void Start () {
+        int a = PlayerPrefs.GetInt("CurrentLevel", 1);
+        // Levels from 28 up all load scene 28, so the last level repeats.
+        if (a < 28)
+        {
+            SceneManager.LoadScene(a);
+        }
+        else SceneManager.LoadScene(28);
+	}
+}

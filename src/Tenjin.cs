@@ -1,0 +1,9 @@
+using UnityEngine;
+using UnityEngine.Internal;
+using SimpleJSON;
+using System.Security.Cryptography;
+
+public class Tenjin
+{
+
+}

@@ -1,0 +1,6 @@
+using UnityEngine;
+using DarkTonic.MasterAudio;
+
+public class TransformFollower : MonoBehaviour {
+	public Transform RuntimeFollowingTransform;
+}

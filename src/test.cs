@@ -1,0 +1,46 @@
+using UnityEngine;
+using UnityEngine.UI;
+using UnityEngine.SceneManagement;
+/// <summary>
+/// Button that loads the scene named after its own GameObject.
+/// </summary>
+public class test : MonoBehaviour
+{
+    // Use this for initialization
+    void Start()
+    {
+        try
+        {
+            GetComponent<Button>().onClick.AddListener(delegate
+            {
+                // The GameObject name must match a scene name in the build.
+                SceneManager.LoadScene(this.gameObject.name);
+            });
+        }
+
+        catch (System.Exception ess)
+        {
+
+        }
+    }
+    void LateUpdate()
+    {
+        FUI.FUISingleton<FUI.FUIWindowCtrl>.Instance.CloseWindow("Window_Main");
+    }
+    [ContextMenu("设置")]
+    private void Update22()
+    {
+       float vvv1 = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().offset.y;
+        string strr = "F:\\切图(4)\\1.txt";
+        string v =System.IO.File.ReadAllText(strr)+"\r\n"+ SceneManager.GetActiveScene().name+":"+ vvv1;
+        System.IO.File.WriteAllText(strr, v);
+      
+       
+
+
+    }
+  public void OnBecameVisible()
+    {
+        Debug.Log("我进入摄像机范围了");
+    }
+}
