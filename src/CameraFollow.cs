@@ -161,7 +161,10 @@ public class CameraFollow : MonoBehaviour
         Destroy(tem);
         GameObject prefab = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
         prefab.transform.position = p;
-        // The copy falls under Unity's gravity with its jump control switched off.
+        // The world tracks the new bottle in place of the destroyed Player.
+        WorldControl.Instance.trackedObject = prefab.transform;
+        // The copy falls under Unity's gravity with its jump control switched off until the menu
+        // starts play.
         prefab.GetComponent<BottleControl>().enabled = false;
         prefab.GetComponent<Rigidbody>().useGravity = true;
 

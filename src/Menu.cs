@@ -1,7 +1,7 @@
 using UnityEngine;
 
 /// <summary>
-/// Menu button hides the menu and shows the in-game UI.
+/// Menu button hides the menu, shows the in-game UI and lets the bottle play.
 /// </summary>
 public class Menu : MonoBehaviour {
     public static Menu instance;
@@ -14,5 +14,6 @@ public class Menu : MonoBehaviour {
     {
         UI.instance.menu.SetActive(false);
         UI.instance.inGame.SetActive(true);
+        BottleControl.Instance.enabled = true;
     }
 }

@@ -8,7 +8,7 @@ public class SpaslhScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        int a = PlayerPrefs.GetInt("CurrentLevel", 1);
+        int a = PlayerPrefs.GetInt("currentlevel", 1);
         // Levels from 28 up all load scene 28, so the last level repeats.
         if (a < 28)
         {

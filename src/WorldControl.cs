@@ -250,18 +250,20 @@ public class WorldControl : MonoBehaviour
     }
 
     /// <summary>
-    /// Rebuilds the level, then moves the checkpoint to the furthest spawn room behind the bottle's
-    /// current X.
+    /// Rebuilds the level, then moves the checkpoint to the furthest spawn room behind the x the
+    /// bottle had before the rebuild.
     /// </summary>
     public void ReviveLevel()
     {
+        // Read first: the rebuild puts the bottle back at the start.
+        var bottleX = BottleControl.Instance.transform.position.x;
         RestartLevel();
         // поиск чекпоинта: идём назад до комнаты, которую игрок уже прошёл и в которой можно возродиться
         int indexRoom = Rooms.Count - 1;
         
         // Steps back past rooms whose spawn point is not behind the bottle or that cannot be
         // spawned in.
-        while(indexRoom >= 0 && (BottleControl.Instance.transform.position.x <= Rooms[indexRoom].SpawnPointPos.x || Rooms[indexRoom].canBeSpawnRoom == false))
+        while(indexRoom >= 0 && (bottleX <= Rooms[indexRoom].SpawnPointPos.x || Rooms[indexRoom].canBeSpawnRoom == false))
         {
             indexRoom--;
         }
@@ -274,7 +276,7 @@ public class WorldControl : MonoBehaviour
 
             int indexPoint = savePoints.Length-1;
             // Picks the last save point that is behind the bottle.
-            while(indexPoint >= 0  && BottleControl.Instance.transform.position.x <= savePoints[indexPoint].position.x)
+            while(indexPoint >= 0  && bottleX <= savePoints[indexPoint].position.x)
             {
                 indexPoint--;
             }

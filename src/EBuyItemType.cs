@@ -1,0 +1,6 @@
+/// <summary>
+/// Kind of purchase; no value is named by the scripts.
+/// </summary>
+public enum EBuyItemType
+{
+}
