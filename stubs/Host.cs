@@ -158,8 +158,10 @@ namespace UnityHost
             SceneManager.pending = null;
             SceneManager.active = default;
             PlayerPrefs.values.Clear();
-            Input.held.Clear();
+            Input.nextDown.Clear();
+            Input.nextUp.Clear();
             Input.NextFrame();
+            Input.held.Clear();
             Time.frameCount = 0;
             Time.time = 0;
             Time.timeScale = 1;
