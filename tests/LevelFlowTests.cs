@@ -85,14 +85,12 @@ public class LevelFlowTests
     [Fact]
     public void CameraMakesTheSavedSkinAndFollowsItAtTheScenesHeight()
     {
-        Host.Reset();
-        Scenes.Register();
-        Host.Resource("Glass", Scenes.Bottle("Glass"));
-        Host.Scene(29, "Bonus", Scenes.Level);
-        PlayerPrefs.SetString("CurrentSkinString", "Glass");
-        PlayerPrefs.SetInt("currentlevel", 4);
-        Host.Start(typeof(WorldControl).Assembly);
-        Play.Frames(2);
+        Play.Start(4, () =>
+        {
+            Host.Resource("Glass", Scenes.Bottle("Glass"));
+            Host.Scene(29, "Bonus", Scenes.Level);
+            PlayerPrefs.SetString("CurrentSkinString", "Glass");
+        });
         var camera = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>();
         var bottle = BottleControl.Instance;
         Assert.Equal("Level 3", SceneManager.GetActiveScene().name);

@@ -10,13 +10,15 @@ using Xunit;
 internal static class Play
 {
     /// <summary>
-    /// Starts on the saved level, or with nothing saved, and runs the splash and the level's first frame;
+    /// Starts on the saved level, or with nothing saved, with what addToProject registers beside the
+    /// example's assets and scenes, and runs the splash and the level's first frame;
     /// what the game threw is left in Host.Errors for the next Frames to fail on.
     /// </summary>
-    public static void Start(int? level = null)
+    public static void Start(int? level = null, System.Action addToProject = null)
     {
         Host.Reset();
         Scenes.Register();
+        addToProject?.Invoke();
         if (level != null) PlayerPrefs.SetInt("currentlevel", level.Value);
         Host.Start(typeof(WorldControl).Assembly);
         Host.Frame();
