@@ -156,7 +156,7 @@ namespace UnityEngine
                 foreach (var b in tree[i].components.OfType<MonoBehaviour>().ToList())
                 {
                     if (value) Host.Activate(b);
-                    else if (b.awoken && b.enabled) Host.Call(b, "OnDisable");
+                    else Host.Deactivate(b);
                 }
             }
         }

@@ -249,6 +249,15 @@ namespace UnityHost
             if (Object.Alive(b) && b.enabled && b.gameObject.activeInHierarchy) Call(b, "OnEnable");
         }
 
+        /// <summary>
+        /// OnDisable for a live behaviour that was woken and is enabled, as its object leaves the
+        /// active hierarchy.
+        /// </summary>
+        internal static void Deactivate(MonoBehaviour b)
+        {
+            if (Object.Alive(b) && b.awoken && b.enabled) Call(b, "OnDisable");
+        }
+
         internal static void Destroy(GameObject g)
         {
             if (!Object.Alive(g)) return;
@@ -257,7 +266,7 @@ namespace UnityHost
             {
                 foreach (var b in o.components.OfType<MonoBehaviour>().ToList())
                 {
-                    if (Object.Alive(b) && b.awoken && b.enabled) Call(b, "OnDisable");
+                    Deactivate(b);
                 }
             }
             g.transform.SetParentKeepingLocal(null);
@@ -272,7 +281,7 @@ namespace UnityHost
         internal static void Destroy(Component c)
         {
             if (!Object.Alive(c)) return;
-            if (c is MonoBehaviour b && b.awoken && b.enabled && c.gameObject.activeInHierarchy) Call(b, "OnDisable");
+            if (c is MonoBehaviour b && c.gameObject.activeInHierarchy) Deactivate(b);
             c.gameObject.components.Remove(c);
             c.destroyed = true;
         }
