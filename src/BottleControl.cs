@@ -341,7 +341,7 @@ public class BottleControl : MonoBehaviour
         body.ResetInertiaTensor();
         var v = GetVelocity(jumps + 1);
         this.body.velocity = v;
-        this.body.maxAngularVelocity = torqPower * Mathf.Deg2Rad;
+        this.body.maxAngularVelocity = Mathf.Abs(torqPower) * Mathf.Deg2Rad;
         // Flip duration is the time to the apex times the overshoot factor; with vy 11.138,
         // gravity 25.082 and factor 1.6, that is about 0.71 s.
         this.jumpHalfTime = Mathf.Abs(v.y / this.gravity) * overshootTimeKoeff;

@@ -40,8 +40,8 @@ public class InGame : MonoBehaviour {
 
     public void UpdateDistance(float distanceNow)
     {
-        // Clamped to 0..1 for the fill amount.
-        CurrentProgressNormalized = Mathf.Clamp01(distanceNow / DistanceRequired);
+        // The part of the level already covered, clamped to 0..1 for the fill amount.
+        CurrentProgressNormalized = Mathf.Clamp01(1 - distanceNow / DistanceRequired);
         fillImage.fillAmount = CurrentProgressNormalized;
     }
 }

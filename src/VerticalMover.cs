@@ -63,8 +63,8 @@ public class VerticalMover : GenericInteractive
             .OnUpdate(() =>
         {
             // Y is applied as an offset from the parent's current position, so the mover follows a
-            // moving parent.
-            body.MovePosition(transform.parent.position + new Vector3(0, localY, 0));
+            // moving parent; x and z keep the body's own offset from it.
+            body.MovePosition(transform.parent.position + new Vector3(initLocalPos.x, localY, initLocalPos.z));
         });
 
 

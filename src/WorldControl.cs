@@ -197,10 +197,10 @@ public class WorldControl : MonoBehaviour
             index = roomsPrefabs.Count-1;
         }
         var go = Instantiate(roomsPrefabs[index]);
-        // The level room shows its spawn point, since the chain rule would hide it as the second
+        AddRoomWithoutPool(go.transform);
+        // The level room shows its spawn point, after the chain rule has hidden it as the second
         // room.
         go.ShowSpawnPoint();
-        AddRoomWithoutPool(go.transform);
         AddFinish(go);
         AddEmptyRoom();
         // The first checkpoint is the spawn point of the first real room.
@@ -218,8 +218,8 @@ public class WorldControl : MonoBehaviour
         ClearWorld();
         AddEmptyRoom();
         // randomLevels is indexed by the whole currentLevel value, not by its offset past the
-        // regular list.
-        var roomIndexes = randomLevels[currentLevel].roomsIndexes;
+        // regular list; levels past its end repeat its last entry.
+        var roomIndexes = randomLevels[Mathf.Min(currentLevel, randomLevels.Count - 1)].roomsIndexes;
         for (int i = 0; i < roomIndexes.Length; i++)
         {
             var go = Instantiate(randomRooms.prefabs[roomIndexes[i]]);
@@ -267,6 +267,8 @@ public class WorldControl : MonoBehaviour
         {
             indexRoom--;
         }
+        // With no such room the start that the rebuild set stays the checkpoint.
+        if (indexRoom < 0) return;
 
         if(Rooms[indexRoom].savePoints != null && Rooms[indexRoom].savePoints.Length >0)
         {

@@ -124,6 +124,8 @@ namespace UnityEngine
 
         public static int Abs(int i) { return Math.Abs(i); }
 
+        public static int Min(int a, int b) { return Math.Min(a, b); }
+
         public static float Atan2(float y, float x) { return (float)Math.Atan2(y, x); }
 
         public static float Pow(float f, float p) { return (float)Math.Pow(f, p); }

@@ -47,6 +47,11 @@ public class LevelFlowTests
         Assert.Equal(WorldControl.SceneType.Random, world.CurrentSceneType);
         Assert.Equal(listed, world.Rooms.Skip(1).Take(world.Rooms.Count - 2).Select(r => r.name));
         Assert.Equal(world.Rooms[world.Rooms.Count - 2].transform, GameObject.FindGameObjectWithTag("Finish").transform.parent);
+
+        // Levels past the data's end, as after the last one is completed, repeat its last entry.
+        Play.Start(RandomLevelsData.Load().Count);
+        Play.Frames(1);
+        Assert.Equal(RandomLevelsData.Load().Last().roomsIndexes.Length + 2, WorldControl.Instance.Rooms.Count);
     }
 
     [Fact]
@@ -80,6 +85,10 @@ public class LevelFlowTests
         bottle.transform.position = new Vector3(20, 0, 0);
         world.ReviveLevel();
         Assert.Equal(world.Rooms[1].SpawnPointPos, world.LastCheckpoint);
+
+        // With nothing behind the bottle at the start, the start stays the checkpoint.
+        world.ReviveLevel();
+        Assert.Equal(world.Rooms[1].SpawnPointPos, world.LastCheckpoint);
     }
 
     [Fact]
@@ -109,7 +118,7 @@ public class LevelFlowTests
     }
 
     [Fact]
-    public void MenuStartsPlayAndTheHudShowsTheLevelsAndTheDistanceLeft()
+    public void MenuStartsPlayAndTheHudShowsTheLevelsAndTheProgress()
     {
         Play.Start(4);
         var bottle = BottleControl.Instance;
@@ -131,10 +140,10 @@ public class LevelFlowTests
         var length = rooms[rooms.Count - 2].EndPointPos.x - rooms[1].SpawnPointPos.x;
         bottle.transform.position = last - new Vector3(length / 4, 0, 0);
         Play.Frames(1);
-        Assert.Equal(0.25f, hud.fillImage.fillAmount, 2);
+        Assert.Equal(0.75f, hud.fillImage.fillAmount, 2);
         bottle.transform.position = last - new Vector3(length * 2, 0, 0);
         Play.Frames(1);
-        Assert.Equal(1f, hud.fillImage.fillAmount);
+        Assert.Equal(0f, hud.fillImage.fillAmount);
     }
 
     [Fact]

@@ -103,7 +103,7 @@ public class ObstacleTests
         Play.Start();
         var shelf = new GameObject("Shelf").transform;
         shelf.position = new Vector3(5, 2, 0);
-        var mover = Make("Body", Vector3.zero, g =>
+        var mover = Make("Body", new Vector3(6, 2, 0.5f), g =>
         {
             g.transform.parent = shelf;
             g.AddComponent<Rigidbody>().isKinematic = true;
@@ -112,7 +112,9 @@ public class ObstacleTests
         var heights = Enumerable.Range(0, 400).Select(i =>
         {
             Play.Frames(1);
-            return mover.transform.position.y - shelf.position.y;
+            var offset = mover.transform.position - shelf.position;
+            Assert.Equal((1f, 0.5f), (offset.x, offset.z));
+            return offset.y;
         }).ToList();
         Assert.All(heights, y => Assert.InRange(y, -0.5f, 0.5f));
         Assert.Equal(-0.5f, heights.Min(), 1);
