@@ -43,15 +43,16 @@ public class LevelFlowTests
     {
         Play.Start(5);
         var world = WorldControl.Instance;
-        var listed = RandomLevelsData.Load()[5].roomsIndexes.Select(i => world.RandomRoomsPrefabs[i].name + "(Clone)");
+        var levels = RandomLevelsData.Load();
+        var listed = levels[5].roomsIndexes.Select(i => world.RandomRoomsPrefabs[i].name + "(Clone)");
         Assert.Equal(WorldControl.SceneType.Random, world.CurrentSceneType);
         Assert.Equal(listed, world.Rooms.Skip(1).Take(world.Rooms.Count - 2).Select(r => r.name));
         Assert.Equal(world.Rooms[world.Rooms.Count - 2].transform, GameObject.FindGameObjectWithTag("Finish").transform.parent);
 
         // Levels past the data's end, as after the last one is completed, repeat its last entry.
-        Play.Start(RandomLevelsData.Load().Count);
+        Play.Start(levels.Count);
         Play.Frames(1);
-        Assert.Equal(RandomLevelsData.Load().Last().roomsIndexes.Length + 2, WorldControl.Instance.Rooms.Count);
+        Assert.Equal(levels.Last().roomsIndexes.Length + 2, WorldControl.Instance.Rooms.Count);
     }
 
     [Fact]
