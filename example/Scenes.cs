@@ -41,7 +41,7 @@ public static class Scenes
         });
         title = Host.Prefab(() => Child(null, "Title", 0, 3).gameObject);
         Host.Resource("Functing_Bottle1", Bottle("Functing_Bottle1"));
-        Host.Scene(0, "Splash", () => new GameObject("Splash").AddComponent<SpaslhScene>());
+        Host.Scene(0, "Splash", () => new GameObject("Splash").AddComponent<SplashScene>());
         for (int i = 1; i <= 28; i++)
         {
             Host.Scene(i, i == 1 ? "Level" : "Level " + (i - 1), Level);

@@ -101,7 +101,7 @@ public class PlatformTests
         var point = new GameObject("A") { tag = "Point" };
         point.transform.position = new Vector3(3, 1, 0);
         var other = new GameObject("B") { tag = "Point" };
-        new GameObject("Markers").AddComponent<tset2>();
+        new GameObject("Markers").AddComponent<test2>();
         Play.Frames(2);
         point.SendMessage("OnDrawGizmos");
         other.SendMessage("OnDrawGizmos");

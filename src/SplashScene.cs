@@ -4,7 +4,7 @@ using UnityEngine.SceneManagement;
 /// <summary>
 /// Scene index equals the saved level, capped at build index 28.
 /// </summary>
-public class SpaslhScene : MonoBehaviour {
+public class SplashScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {

@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Each frame, gives every object tagged "Point" a test3 marker.
 /// </summary>
-public class tset2 : MonoBehaviour {
+public class test2 : MonoBehaviour {
 	
 	// Use this for initialization
 	void Start () {}
