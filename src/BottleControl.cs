@@ -198,7 +198,7 @@ public class BottleControl : MonoBehaviour
     /// <summary>
     /// Maps any angle into [0, 360), e.g. -30 becomes 330 and 725 becomes 5.
     /// </summary>
-    float NormalizeAndClapAngle(float a)
+    float NormalizeAndClampAngle(float a)
     {
         a %= 360;
         while (a < 0)
@@ -290,7 +290,7 @@ public class BottleControl : MonoBehaviour
 
     float NormBodyAngle()
     {
-        return NormalizeAndClapAngle(-body.rotation.eulerAngles.z);
+        return NormalizeAndClampAngle(-body.rotation.eulerAngles.z);
     }
 
     /// <summary>

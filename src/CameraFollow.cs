@@ -25,7 +25,7 @@ public class CameraFollow : MonoBehaviour
     {
         // Runs before OnEnable, so the tag lookup there finds the new skin, not the placeholder it
         // replaces.
-        InstanBottle(PlayerPrefs.GetString("CurrentSkinString","Functing_Bottle1"));
+        InstantiateBottle(PlayerPrefs.GetString("CurrentSkinString","Functing_Bottle1"));
     }
 
     private void OnEnable()
@@ -154,7 +154,7 @@ public class CameraFollow : MonoBehaviour
     /// The skin name must be a prefab under a Resources folder; its position is taken from the
     /// scene's Player object.
     /// </summary>
-    void InstanBottle(string name)
+    void InstantiateBottle(string name)
     {
         GameObject tem = GameObject.FindGameObjectWithTag("Player");
         var p = tem.transform.position;

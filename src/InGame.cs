@@ -27,8 +27,8 @@ public class InGame : MonoBehaviour {
 
     private void Update()
     {
-        float currentDistanceFrfomTarget = Vector3.Distance(target.position, player.position);
-        UpdateDistance(currentDistanceFrfomTarget);
+        float currentDistanceFromTarget = Vector3.Distance(target.position, player.position);
+        UpdateDistance(currentDistanceFromTarget);
     }
 
     public void Init()

@@ -49,7 +49,7 @@ public class SDKManager : MonoBehaviour
     /// scene script asks for ads.
     /// </summary>
     [RuntimeInitializeOnLoadMethod]
-    static void InitSDk()
+    static void InitSDK()
     {
         Debug.Log("初始化SDK成功");
         // Reading Instance is what creates the manager object; the empty body is intended.
