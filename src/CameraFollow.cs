@@ -156,17 +156,17 @@ public class CameraFollow : MonoBehaviour
     /// </summary>
     void InstantiateBottle(string name)
     {
-        GameObject tem = GameObject.FindGameObjectWithTag("Player");
-        var p = tem.transform.position;
-        Destroy(tem);
-        GameObject prefab = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
-        prefab.transform.position = p;
+        GameObject player = GameObject.FindGameObjectWithTag("Player");
+        var p = player.transform.position;
+        Destroy(player);
+        GameObject bottle = UnityEngine.Object.Instantiate(Resources.Load<GameObject>(name));
+        bottle.transform.position = p;
         // The world tracks the new bottle in place of the destroyed Player.
-        WorldControl.Instance.trackedObject = prefab.transform;
+        WorldControl.Instance.trackedObject = bottle.transform;
         // The copy falls under Unity's gravity with its jump control switched off until the menu
         // starts play.
-        prefab.GetComponent<BottleControl>().enabled = false;
-        prefab.GetComponent<Rigidbody>().useGravity = true;
+        bottle.GetComponent<BottleControl>().enabled = false;
+        bottle.GetComponent<Rigidbody>().useGravity = true;
 
     }
 

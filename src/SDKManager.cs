@@ -26,15 +26,15 @@ public class SDKManager : MonoBehaviour
                     {
                         // Reuses an object named "sdkManager" if the scene has one; such an object
                         // is not marked DontDestroyOnLoad here.
-                        var text = GameObject.Find("sdkManager");
-                        if (text == null)
+                        var managerObject = GameObject.Find("sdkManager");
+                        if (managerObject == null)
                         {
-                            text = new GameObject("sdkManager");
-                            instance = text.AddComponent<SDKManager>();
-                            DontDestroyOnLoad(text);
+                            managerObject = new GameObject("sdkManager");
+                            instance = managerObject.AddComponent<SDKManager>();
+                            DontDestroyOnLoad(managerObject);
                         }
                         else
-                            instance = text.GetComponent<SDKManager>();
+                            instance = managerObject.GetComponent<SDKManager>();
                     }
                 }
             }

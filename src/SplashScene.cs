@@ -8,11 +8,11 @@ public class SplashScene : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-        int a = PlayerPrefs.GetInt("currentlevel", 1);
+        int savedLevel = PlayerPrefs.GetInt("currentlevel", 1);
         // Levels from 28 up all load scene 28, so the last level repeats.
-        if (a < 28)
+        if (savedLevel < 28)
         {
-            SceneManager.LoadScene(a);
+            SceneManager.LoadScene(savedLevel);
         }
         else SceneManager.LoadScene(28);
 	}

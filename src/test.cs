@@ -18,7 +18,7 @@ public class test : MonoBehaviour
             });
         }
 
-        catch (System.Exception ess)
+        catch (System.Exception)
         {
 
         }
@@ -28,12 +28,12 @@ public class test : MonoBehaviour
         FUI.FUISingleton<FUI.FUIWindowCtrl>.Instance.CloseWindow("Window_Main");
     }
     [ContextMenu("设置")]
-    private void Update22()
+    private void AppendCameraOffsetToNotes()
     {
-       float vvv1 = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().offset.y;
-        string strr = "F:\\切图(4)\\1.txt";
-        string v =System.IO.File.ReadAllText(strr)+"\r\n"+ SceneManager.GetActiveScene().name+":"+ vvv1;
-        System.IO.File.WriteAllText(strr, v);
+       float cameraHeight = GameObject.FindGameObjectWithTag("MainCamera").GetComponent<CameraFollow>().offset.y;
+        string notesPath = "F:\\切图(4)\\1.txt";
+        string notes =System.IO.File.ReadAllText(notesPath)+"\r\n"+ SceneManager.GetActiveScene().name+":"+ cameraHeight;
+        System.IO.File.WriteAllText(notesPath, notes);
       
        
 

@@ -85,7 +85,7 @@ public class PlatformTests
         File.WriteAllText(notes, "notes");
         try
         {
-            new GameObject("Tools").AddComponent<test>().SendMessage("Update22");
+            new GameObject("Tools").AddComponent<test>().SendMessage("AppendCameraOffsetToNotes");
             Assert.Equal("notes\r\nLevel 3:2.9", File.ReadAllText(notes));
         }
         finally
