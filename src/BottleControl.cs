@@ -59,7 +59,7 @@ public class BottleControl : MonoBehaviour
     /// <summary>
     /// Furthest distance along x since the spawn point, plus whether the bottle is on the ground.
     /// </summary>
-    private BottleControl.BottleStatus currentStatus;
+    private BottleStatus currentStatus;
 
     [SerializeField]
     private Rigidbody body;
@@ -413,7 +413,7 @@ public class BottleControl : MonoBehaviour
         worldPos += yOffset;
 
         body.velocity = Vector3.zero;
-        body.angularVelocity = Vector2.zero;
+        body.angularVelocity = Vector3.zero;
         body.ResetInertiaTensor();
         body.position = worldPos;
         body.rotation = Quaternion.identity;

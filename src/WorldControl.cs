@@ -11,7 +11,7 @@ using UnityEngine;
 public class WorldControl : MonoBehaviour
 {
     /// <summary>
-    /// The values are picked by a 0 or 1 cast in SetupScene, so this order must not change.
+    /// The kind of level: the regular rooms, or rooms listed in the random-levels data.
     /// </summary>
     public enum SceneType
     {
@@ -161,17 +161,14 @@ public class WorldControl : MonoBehaviour
     public void SetupScene()
     {
 
-        // 0 maps to Regular and 1 to Random.
-        int index;
         if (currentLevel < roomsPrefabs.Count)
         {
-            index = 0;
+            CurrentSceneType = SceneType.Regular;
         }
         else
         {
-            index = 1;
+            CurrentSceneType = SceneType.Random;
         }
-        CurrentSceneType = (SceneType)(index);
 
         switch (CurrentSceneType)
         {
