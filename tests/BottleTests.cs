@@ -4,7 +4,7 @@ using UnityHost;
 using Xunit;
 
 /// <summary>
-/// Jobs 12 to 17 and the rules the bottle's jumps rest on.
+/// The bottle's kicks, landings, slow motion, distance and crash, and the rules they rest on.
 /// </summary>
 public class BottleTests
 {

@@ -5,7 +5,7 @@ using UnityHost;
 using Xunit;
 
 /// <summary>
-/// Jobs 1 to 11: the splash, the levels WorldControl builds, the camera and the panels.
+/// The splash, the levels WorldControl builds, the camera and the panels.
 /// </summary>
 public class LevelFlowTests
 {

@@ -5,7 +5,7 @@ using UnityHost;
 using Xunit;
 
 /// <summary>
-/// Jobs 18 to 22: the obstacles, each set in a level with the example's bottle.
+/// The obstacles, each set in a level with the example's bottle.
 /// </summary>
 public class ObstacleTests
 {

@@ -7,7 +7,7 @@ using UnityHost;
 using Xunit;
 
 /// <summary>
-/// Jobs 23 to 26: the Android bridge and the editor tools.
+/// The Android bridge and the editor tools.
 /// </summary>
 public class PlatformTests
 {
